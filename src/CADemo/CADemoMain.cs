@@ -218,7 +218,7 @@ namespace CADemo
 				bProject2D.Enabled = false;
 				tbWizzard.TabPages.Remove(tpGraph);
 				Int32.TryParse(txtPrec.Text, out _precision);
-				if (_precision <= 0 || _precision > 16)
+				if (_precision <= 0 || _precision > 15)
 				{
 					_precision = 6;
 					txtPrec.Text = "6";
