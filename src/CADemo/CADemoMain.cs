@@ -207,6 +207,15 @@ namespace CADemo
 			}
 		}
 
+		// Mono's DataGridView does not follow bsData when its DataSource changes, so the grid is bound to the table again
+		private void ShowData()
+		{
+			dgData.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
+			dgData.DataSource = null;
+			dgData.DataSource = _data;
+			dgData.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+		}
+
 		#region UI
 		private void bOpen_Click(object sender, EventArgs e)
 		{
@@ -291,6 +300,7 @@ namespace CADemo
 						_cmasssc = (float)(_cminscale / (max - min)); 
 						
 						bsData.DataSource = _data;
+						ShowData();
 						bChid.Enabled = true;
 					}
 					else {
@@ -358,6 +368,7 @@ namespace CADemo
 					_data.Rows.Add(i1);
 
 					bsData.DataSource = _data;
+					ShowData();
 					bChid.Enabled = false;
 					bProject2D.Enabled = true;
 				}
@@ -470,6 +481,7 @@ namespace CADemo
 							Math.Round(sum * sum, _precision);
 					}
 					bsData.DataSource = _data;
+					ShowData();
 					bProject2D.Enabled = false;
 					SetGraphScales();
 					tbWizzard.TabPages.Add(tpGraph);
