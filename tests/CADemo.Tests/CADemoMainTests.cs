@@ -188,27 +188,31 @@ namespace CADemo.Tests
             });
         }
 
-        // Paints pGraph and returns, for the dots of one colour, their pixel count and bounding box
-        private static Tuple<int, Rectangle> Dots(CADemoMain main, Func<Color, bool> colour)
+        // Paints pGraph as its Paint event does on screen
+        private static Bitmap Paint(CADemoMain main)
         {
             var panel = Get<Panel>(main, "pGraph");
-            using (var bmp = new Bitmap(panel.Width, panel.Height))
-            {
-                using (var g = Graphics.FromImage(bmp))
-                    typeof(Control).GetMethod("OnPaint", Private).Invoke(panel, new object[] { new PaintEventArgs(g, panel.ClientRectangle) });
-                int count = 0, left = int.MaxValue, top = int.MaxValue, right = 0, bottom = 0;
-                for (int x = 0; x < bmp.Width; x++)
-                    for (int y = 0; y < bmp.Height; y++)
-                        if (colour(bmp.GetPixel(x, y)))
-                        {
-                            count++;
-                            left = Math.Min(left, x);
-                            right = Math.Max(right, x);
-                            top = Math.Min(top, y);
-                            bottom = Math.Max(bottom, y);
-                        }
-                return Tuple.Create(count, Rectangle.FromLTRB(left, top, right + 1, bottom + 1));
-            }
+            var bmp = new Bitmap(panel.Width, panel.Height);
+            using (var g = Graphics.FromImage(bmp))
+                typeof(Control).GetMethod("OnPaint", Private).Invoke(panel, new object[] { new PaintEventArgs(g, panel.ClientRectangle) });
+            return bmp;
+        }
+
+        // The pixel count and bounding box of the dots of one colour
+        private static Tuple<int, Rectangle> Dots(Bitmap bmp, Func<Color, bool> colour)
+        {
+            int count = 0, left = int.MaxValue, top = int.MaxValue, right = 0, bottom = 0;
+            for (int x = 0; x < bmp.Width; x++)
+                for (int y = 0; y < bmp.Height; y++)
+                    if (colour(bmp.GetPixel(x, y)))
+                    {
+                        count++;
+                        left = Math.Min(left, x);
+                        right = Math.Max(right, x);
+                        top = Math.Min(top, y);
+                        bottom = Math.Max(bottom, y);
+                    }
+            return Tuple.Create(count, Rectangle.FromLTRB(left, top, right + 1, bottom + 1));
         }
 
         private static bool Blue(Color c)
@@ -232,8 +236,12 @@ namespace CADemo.Tests
         {
             var rows = new[] { "SM", "JM", "SE", "JE", "SC" };
             var cols = new[] { "None", "Light", "Medium", "Heavy" };
-            var blue = Dots(main, Blue).Item2;
-            var red = Dots(main, Red).Item2;
+            Rectangle blue, red;
+            using (var bmp = Paint(main))
+            {
+                blue = Dots(bmp, Blue).Item2;
+                red = Dots(bmp, Red).Item2;
+            }
             var scales = new[]
             {
                 Scale(blue.Width, rows.Select(r => (double)Row(main, r)["Dim1 " + rowKind])),
@@ -259,11 +267,15 @@ namespace CADemo.Tests
                 Press(main, "bSymm");
                 AssertView(main, "P.", "P.");
 
-                var blue = Dots(main, Blue).Item1;
-                var red = Dots(main, Red).Item1;
-                Press(main, "bMass");
-                Assert.InRange(Dots(main, Blue).Item1, 1, blue * 0.9);
-                Assert.InRange(Dots(main, Red).Item1, 1, red * 0.9);
+                using (var before = Paint(main))
+                {
+                    Press(main, "bMass");
+                    using (var after = Paint(main))
+                    {
+                        Assert.InRange(Dots(after, Blue).Item1, 1, Dots(before, Blue).Item1 * 0.9);
+                        Assert.InRange(Dots(after, Red).Item1, 1, Dots(before, Red).Item1 * 0.9);
+                    }
+                }
             });
         }
 
