@@ -27,6 +27,10 @@ namespace CADemo.Tests
                     return d[0] + "," + string.Join(",", d.Skip(1).Select(v => (int.Parse(v) / 193.0).ToString("F6", CultureInfo.InvariantCulture)));
                 })) + "\n");
 
+        private static readonly string[] StaffRows = { "SM", "JM", "SE", "JE", "SC" };
+
+        private static readonly string[] SmokingCols = { "None", "Light", "Medium", "Heavy" };
+
         private static string WriteCsv(string text)
         {
             var path = Path.GetTempFileName();
@@ -179,9 +183,9 @@ namespace CADemo.Tests
                 var sv = new[] { Math.Sqrt((double)inertia["Dim1 S."]), Math.Sqrt((double)inertia["Dim2 S."]) };
                 for (int dim = 1; dim <= 2; dim++)
                 {
-                    foreach (var row in new[] { "SM", "JM", "SE", "JE", "SC" })
+                    foreach (var row in StaffRows)
                         Assert.Equal((double)Row(main, row)["Dim" + dim + " S."] * sv[dim - 1], (double)Row(main, row)["Dim" + dim + " P."], 4);
-                    foreach (var col in new[] { "None", "Light", "Medium", "Heavy" })
+                    foreach (var col in SmokingCols)
                         Assert.Equal((double)Row(main, "Dim" + dim + " S.")[col] * sv[dim - 1], (double)Row(main, "Dim" + dim + " P.")[col], 4);
                 }
                 Assert.Contains(Get<TabPage>(main, "tpGraph"), Get<TabControl>(main, "tbWizzard").TabPages.Cast<TabPage>());
@@ -234,8 +238,6 @@ namespace CADemo.Tests
         // Checks that rows and columns are drawn at one scale from the coordinates the view names
         private static void AssertView(CADemoMain main, string rowKind, string colKind)
         {
-            var rows = new[] { "SM", "JM", "SE", "JE", "SC" };
-            var cols = new[] { "None", "Light", "Medium", "Heavy" };
             Rectangle blue, red;
             using (var bmp = Paint(main))
             {
@@ -244,10 +246,10 @@ namespace CADemo.Tests
             }
             var scales = new[]
             {
-                Scale(blue.Width, rows.Select(r => (double)Row(main, r)["Dim1 " + rowKind])),
-                Scale(blue.Height, rows.Select(r => (double)Row(main, r)["Dim2 " + rowKind])),
-                Scale(red.Width, cols.Select(c => (double)Row(main, "Dim1 " + colKind)[c])),
-                Scale(red.Height, cols.Select(c => (double)Row(main, "Dim2 " + colKind)[c]))
+                Scale(blue.Width, StaffRows.Select(r => (double)Row(main, r)["Dim1 " + rowKind])),
+                Scale(blue.Height, StaffRows.Select(r => (double)Row(main, r)["Dim2 " + rowKind])),
+                Scale(red.Width, SmokingCols.Select(c => (double)Row(main, "Dim1 " + colKind)[c])),
+                Scale(red.Height, SmokingCols.Select(c => (double)Row(main, "Dim2 " + colKind)[c]))
             };
             Assert.All(scales, k => Assert.InRange(k, scales[0] * 0.85, scales[0] * 1.15));
         }
