@@ -276,7 +276,7 @@ namespace CADemo
 							_rowcount++;
 						}
 						_minrmass = (float)min;
-						_rmasssc = (float)(_cminscale / (max - min));
+						_rmasssc = max > min ? (float)(_cminscale / (max - min)) : 0;
 
 						max = Double.MinValue;
 						min = Double.MaxValue;
@@ -297,7 +297,7 @@ namespace CADemo
 						_data.Rows.Add(mRow);
 
 						_mincmass = (float)min;
-						_cmasssc = (float)(_cminscale / (max - min)); 
+						_cmasssc = max > min ? (float)(_cminscale / (max - min)) : 0; 
 						
 						bsData.DataSource = _data;
 						ShowData();

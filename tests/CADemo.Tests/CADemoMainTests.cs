@@ -278,6 +278,17 @@ namespace CADemo.Tests
                         Assert.InRange(Dots(after, Red).Item1, 1, Dots(before, Red).Item1 * 0.9);
                     }
                 }
+
+                // All rows, and all columns, with one total: Mass draws their dots all at one size
+                Assert.Empty(Press(main, "bOpen", WriteCsv("r/c,A,B,C,D\nw,0.125,0.0625,0.0625,0\nx,0,0.125,0.0625,0.0625\n" +
+                    "y,0.0625,0,0.125,0.0625\nz,0.0625,0.0625,0,0.125\n")));
+                Assert.Empty(Press(main, "bChid"));
+                Assert.Empty(Press(main, "bProject2D"));
+                using (var bmp = Paint(main))
+                {
+                    Assert.InRange(Dots(bmp, Blue).Item1, 1, 4 * 8 * 8);
+                    Assert.InRange(Dots(bmp, Red).Item1, 1, 4 * 8 * 8);
+                }
             });
         }
 
