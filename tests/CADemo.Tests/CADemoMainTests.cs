@@ -110,9 +110,9 @@ namespace CADemo.Tests
             return Get<DataTable>(main, "_data").Rows.Cast<DataRow>().First(r => (string)r[0] == name);
         }
 
-        private static void Analyse(CADemoMain main)
+        private static void Analyse(CADemoMain main, string file)
         {
-            Assert.Empty(Press(main, "bOpen", Smoking));
+            Assert.Empty(Press(main, "bOpen", file));
             Assert.Empty(Press(main, "bChid"));
             Assert.Empty(Press(main, "bProject2D"));
         }
@@ -176,7 +176,7 @@ namespace CADemo.Tests
         {
             Run(main =>
             {
-                Analyse(main);
+                Analyse(main, Smoking);
                 var inertia = Row(main, "Inertia");
                 Assert.Equal(0.07476, (double)inertia["Dim1 S."], 5);
                 Assert.Equal(0.01002, (double)inertia["Dim2 S."], 5);
@@ -260,7 +260,7 @@ namespace CADemo.Tests
             Run(main =>
             {
                 main.Size = new Size(1000, 800);
-                Analyse(main);
+                Analyse(main, Smoking);
                 AssertView(main, "P.", "P.");
                 Press(main, "bRow");
                 AssertView(main, "P.", "S.");
@@ -280,10 +280,8 @@ namespace CADemo.Tests
                 }
 
                 // All rows, and all columns, with one total: Mass draws their dots all at one size
-                Assert.Empty(Press(main, "bOpen", WriteCsv("r/c,A,B,C,D\nw,0.125,0.0625,0.0625,0\nx,0,0.125,0.0625,0.0625\n" +
-                    "y,0.0625,0,0.125,0.0625\nz,0.0625,0.0625,0,0.125\n")));
-                Assert.Empty(Press(main, "bChid"));
-                Assert.Empty(Press(main, "bProject2D"));
+                Analyse(main, WriteCsv("r/c,A,B,C,D\nw,0.125,0.0625,0.0625,0\nx,0,0.125,0.0625,0.0625\n" +
+                    "y,0.0625,0,0.125,0.0625\nz,0.0625,0.0625,0,0.125\n"));
                 using (var bmp = Paint(main))
                 {
                     Assert.InRange(Dots(bmp, Blue).Item1, 1, 4 * 8 * 8);
