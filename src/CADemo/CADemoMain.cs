@@ -341,7 +341,7 @@ namespace CADemo
 							, 2) / (double)_data.Rows[GetRowPosition(RowPosition.Mass)][j];
 						}
 						_data.Rows[i][GetColPosition(ColumnPosition.ChiDist)] = Math.Round(Math.Sqrt(chi), _precision);
-						inertia += chi * (double)_data.Rows[i][_data.Columns.Count - 3];
+						inertia += chi * (double)_data.Rows[i][GetColPosition(ColumnPosition.Mass)];
 						_data.Rows[i][GetColPosition(ColumnPosition.Inertia)] = Math.Round(chi * (double)_data.Rows[i][GetColPosition(ColumnPosition.Mass)], _precision);
 					}
 
@@ -468,7 +468,7 @@ namespace CADemo
 							col++){
 							
 							double t = 0;
-							for (int row = 0; row < _data.Rows.Count - 7; row++)
+							for (int row = GetRowPosition(RowPosition.FirstDataRow); row < GetRowPosition(RowPosition.Mass); row++)
 							{
 								t += (double)_data.Rows[row][col] * 
 									(double)_data.Rows[row][dim + GetColPosition(ColumnPosition.Dim1RowStandard)];
