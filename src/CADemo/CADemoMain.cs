@@ -345,10 +345,10 @@ namespace CADemo
 						_data.Rows[i][GetColPosition(ColumnPosition.Inertia)] = Math.Round(chi * (double)_data.Rows[i][GetColPosition(ColumnPosition.Mass)], _precision);
 					}
 
-					var f0 = _data.NewRow();
-					f0[0] = "Chi-Dist";
-					var i1 = _data.NewRow();
-					i1[0] = "Inertia";
+					var chiDistRow = _data.NewRow();
+					chiDistRow[0] = "Chi-Dist";
+					var inertiaRow = _data.NewRow();
+					inertiaRow[0] = "Inertia";
 					// Chi Dist por columna
 					for (int j = GetColPosition(ColumnPosition.FirstDataColumn); j < GetColPosition(ColumnPosition.Mass); j++)
 					{
@@ -360,12 +360,12 @@ namespace CADemo
 								(double)_data.Rows[i][GetColPosition(ColumnPosition.Mass)]
 							, 2) / (double)_data.Rows[i][GetColPosition(ColumnPosition.Mass)];
 						}
-						f0[j] = Math.Round(Math.Sqrt(chi), _precision);
-						i1[j] = Math.Round(chi * (double)_data.Rows[GetRowPosition(RowPosition.Mass)][j], _precision);
+						chiDistRow[j] = Math.Round(Math.Sqrt(chi), _precision);
+						inertiaRow[j] = Math.Round(chi * (double)_data.Rows[GetRowPosition(RowPosition.Mass)][j], _precision);
 					}
-					i1[GetColPosition(ColumnPosition.Inertia) ] = Math.Round(inertia, _precision);
-					_data.Rows.Add(f0);
-					_data.Rows.Add(i1);
+					inertiaRow[GetColPosition(ColumnPosition.Inertia) ] = Math.Round(inertia, _precision);
+					_data.Rows.Add(chiDistRow);
+					_data.Rows.Add(inertiaRow);
 
 					bsData.DataSource = _data;
 					ShowData();
