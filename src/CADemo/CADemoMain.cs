@@ -424,27 +424,27 @@ namespace CADemo
 					_rowdims2 = new SizeF(rowdims[1, 0], rowdims[1, 1]);
 					_rowdimp1 = new SizeF(rowdims[0, 2], rowdims[0, 3]);
 					_rowdimp2 = new SizeF(rowdims[1, 2], rowdims[1, 3]);
-					var dim1 = _data.NewRow();
-					dim1[0] = "Dim1 S.";
-					var dim2 = _data.NewRow();
-					dim2[0] = "Dim2 S.";
-					var dim3 = _data.NewRow();
-					dim3[0] = "Dim1 P.";
-					var dim4 = _data.NewRow();
-					dim4[0] = "Dim2 P.";
+					var dims1 = _data.NewRow();
+					dims1[0] = "Dim1 S.";
+					var dims2 = _data.NewRow();
+					dims2[0] = "Dim2 S.";
+					var dimp1 = _data.NewRow();
+					dimp1[0] = "Dim1 P.";
+					var dimp2 = _data.NewRow();
+					dimp2[0] = "Dim2 P.";
 					var coldims = new float[2, 4];
 					for (int j = GetColPosition(ColumnPosition.FirstDataColumn); j < GetColPosition(ColumnPosition.Mass); j++)
 					{
 						double v1 = svd.RightSingularVectors[j - 1, 0] / Math.Sqrt((double)_data.Rows[GetRowPosition(RowPosition.Mass)][j]);
-						dim1[j] = Math.Round(v1, _precision);
-						dim3[j] = Math.Round(v1 * svd.Diagonal[0], _precision);
+						dims1[j] = Math.Round(v1, _precision);
+						dimp1[j] = Math.Round(v1 * svd.Diagonal[0], _precision);
 						coldims[0, 0] = (float)Math.Min(coldims[0, 0], Math.Round(v1, _precision));
 						coldims[0, 1] = (float)Math.Max(coldims[0, 1], Math.Round(v1, _precision));
 						coldims[0, 2] = (float)Math.Min(coldims[0, 2], Math.Round(v1 * svd.Diagonal[0], _precision));
 						coldims[0, 3] = (float)Math.Max(coldims[0, 3], Math.Round(v1 * svd.Diagonal[0], _precision));
 						double v2 = svd.RightSingularVectors[j - 1, 1] / Math.Sqrt((double)_data.Rows[GetRowPosition(RowPosition.Mass)][j]);
-						dim2[j] = Math.Round(v2, _precision);
-						dim4[j] = Math.Round(v2 * svd.Diagonal[1], _precision);
+						dims2[j] = Math.Round(v2, _precision);
+						dimp2[j] = Math.Round(v2 * svd.Diagonal[1], _precision);
 						coldims[1, 0] = (float)Math.Min(coldims[1, 0], Math.Round(v2, _precision));
 						coldims[1, 1] = (float)Math.Max(coldims[1, 1], Math.Round(v2, _precision));
 						coldims[1, 2] = (float)Math.Min(coldims[1, 2], Math.Round(v2 * svd.Diagonal[1], _precision));
@@ -455,10 +455,10 @@ namespace CADemo
 					_coldimp1 = new SizeF(coldims[0, 2], coldims[0, 3]);
 					_coldimp2 = new SizeF(coldims[1, 2], coldims[1, 3]);
 
-					_data.Rows.Add(dim1);
-					_data.Rows.Add(dim2);
-					_data.Rows.Add(dim3);
-					_data.Rows.Add(dim4);
+					_data.Rows.Add(dims1);
+					_data.Rows.Add(dims2);
+					_data.Rows.Add(dimp1);
+					_data.Rows.Add(dimp2);
 					
 					for (int dim = 0; dim < 2; dim++)
 					{
